@@ -1,6 +1,8 @@
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
 
 namespace GALRALIX.Drawing
 {
@@ -9,8 +11,76 @@ namespace GALRALIX.Drawing
 		/// <summary>
 		/// These static fields read zero until they are assigned.
 		/// </summary>
-		public static uint pfnIluScale = 0;
-		public static uint pfnIluImageParameter = 0;
+		public static IntPtr pfnIluScale = IntPtr.Zero;
+		public static IntPtr pfnIluImageParameter = IntPtr.Zero;
+
+		const uint ILU_FILTER = 0x2600;
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		delegate bool IluScale(uint width, uint height, uint depth);
+		delegate void IluImageParameter(uint name, uint param);
+
+		[DllImport("kernel32")]
+		static extern IntPtr LoadLibrary(string name);
+
+		[DllImport("kernel32")]
+		static extern IntPtr GetProcAddress(IntPtr module, string name);
+
+		[DllImport("libdl.so.2")]
+		static extern IntPtr dlopen(string name, int flags);
+
+		[DllImport("libdl.so.2")]
+		static extern IntPtr dlsym(IntPtr module, string name);
+
+		// Find ILU's entry points, the first time a scale is asked for
+		static bool LoadIlu()
+		{
+			if(!m_iluLoaded)
+			{
+				bool unix = Environment.OSVersion.Platform == PlatformID.Unix;
+				IntPtr module = unix ? dlopen("libILU.so.1", 2) : LoadLibrary("ILU.dll");
+				if(module != IntPtr.Zero)
+				{
+					pfnIluScale = unix ? dlsym(module, "iluScale") : GetProcAddress(module, "iluScale");
+					pfnIluImageParameter = unix ? dlsym(module, "iluImageParameter") : GetProcAddress(module, "iluImageParameter");
+				}
+				m_iluLoaded = pfnIluScale != IntPtr.Zero && pfnIluImageParameter != IntPtr.Zero;
+			}
+			return m_iluLoaded;
+		}
+
+		// Scale the bound image as kind says; false with the error pending when that fails
+		static bool Scale(int width, int height, ScaleFilter filter, ScaleKind kind)
+		{
+			if(kind == ScaleKind.DoNotScale)
+			{
+				return true;
+			}
+			if(!LoadIlu())
+			{
+				m_errCode = ErrorCode.IluDllNotFound;
+				return false;
+			}
+			int imageWidth = Module1.ilGetInteger(Module1.IL_IMAGE_WIDTH);
+			int imageHeight = Module1.ilGetInteger(Module1.IL_IMAGE_HEIGHT);
+			switch(kind)
+			{
+				case ScaleKind.WidthOnly:
+					height = imageHeight;
+					break;
+				case ScaleKind.HeightOnly:
+					width = imageWidth;
+					break;
+				case ScaleKind.KeepRatioUsingWidth:
+					height = imageHeight * width / imageWidth;
+					break;
+				case ScaleKind.KeepRatioUsingHeight:
+					width = imageWidth * height / imageHeight;
+					break;
+			}
+			((IluImageParameter)Marshal.GetDelegateForFunctionPointer(pfnIluImageParameter, typeof(IluImageParameter)))(ILU_FILTER, (uint)filter);
+			return ((IluScale)Marshal.GetDelegateForFunctionPointer(pfnIluScale, typeof(IluScale)))((uint)width, (uint)height, 1);
+		}
 
 		// Create a Bitmap from a stream, scaled as kind says; null when DevIL fails
 		public static Bitmap LoadBitmapAndScale(Stream stream, int width, int height, ScaleFilter filter, ScaleKind kind)
@@ -20,6 +90,8 @@ namespace GALRALIX.Drawing
 				Module1.ilInit();
 				Module1.ilEnable(Module1.IL_ORIGIN_SET);
 				Module1.ilOriginFunc(Module1.IL_ORIGIN_UPPER_LEFT);
+				// ILU's finer filters cannot enlarge a palette image
+				Module1.ilEnable(Module1.IL_CONV_PAL);
 				m_initDone = true;
 			}
 			MemoryStream memory = new MemoryStream();
@@ -28,18 +100,17 @@ namespace GALRALIX.Drawing
 
 			m_imageID = Module1.ilGenImage();
 			Module1.ilBindImage(m_imageID);
-			if(!Module1.ilLoadL(Module1.IL_TYPE_UNKNOWN, lump, (uint)lump.Length) ||
-				!Module1.ilConvertImage(Module1.IL_BGRA, Module1.IL_UNSIGNED_BYTE))
+			Bitmap bitmap = null;
+			if(Module1.ilLoadL(Module1.IL_TYPE_UNKNOWN, lump, (uint)lump.Length) && Scale(width, height, filter, kind) &&
+				Module1.ilConvertImage(Module1.IL_BGRA, Module1.IL_UNSIGNED_BYTE))
 			{
-				Module1.ilDeleteImage(m_imageID);
-				return null;
+				width = Module1.ilGetInteger(Module1.IL_IMAGE_WIDTH);
+				height = Module1.ilGetInteger(Module1.IL_IMAGE_HEIGHT);
+				bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+				BitmapData data = bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+				Module1.ilCopyPixels(0, 0, 0, (uint)width, (uint)height, 1, Module1.IL_BGRA, Module1.IL_UNSIGNED_BYTE, data.Scan0);
+				bitmap.UnlockBits(data);
 			}
-			width = Module1.ilGetInteger(Module1.IL_IMAGE_WIDTH);
-			height = Module1.ilGetInteger(Module1.IL_IMAGE_HEIGHT);
-			Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-			BitmapData data = bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-			Module1.ilCopyPixels(0, 0, 0, (uint)width, (uint)height, 1, Module1.IL_BGRA, Module1.IL_UNSIGNED_BYTE, data.Scan0);
-			bitmap.UnlockBits(data);
 			Module1.ilDeleteImage(m_imageID);
 			return bitmap;
 		}

@@ -11,6 +11,7 @@ namespace GALRALIX.Drawing
 		public const uint IL_TYPE_UNKNOWN = 0x0000;
 		public const uint IL_ORIGIN_SET = 0x0600;
 		public const uint IL_ORIGIN_UPPER_LEFT = 0x0602;
+		public const uint IL_CONV_PAL = 0x0630;
 		public const uint IL_BGRA = 0x80E1;
 		public const uint IL_UNSIGNED_BYTE = 0x1401;
 		public const uint IL_IMAGE_WIDTH = 0x0DE4;
