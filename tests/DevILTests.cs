@@ -40,5 +40,17 @@ namespace GALRALIX.Drawing.Tests
 			Assert.Null(DevIL.LoadBitmap(new MemoryStream()));
 			Assert.Equal(DevIL.ErrorCode.InvalidParam, DevIL.GetErrorCode());
 		}
+
+		[Theory]
+		[InlineData(DevIL.ScaleKind.WidthAndHeight, 5, 4, 5, 4)]
+		[InlineData(DevIL.ScaleKind.WidthOnly, 6, 9, 6, 2)]
+		[InlineData(DevIL.ScaleKind.HeightOnly, 9, 4, 3, 4)]
+		[InlineData(DevIL.ScaleKind.KeepRatioUsingWidth, 5, 9, 5, 3)]
+		[InlineData(DevIL.ScaleKind.KeepRatioUsingHeight, 9, 5, 7, 5)]
+		public void ScaleKindsGiveTheirSize(DevIL.ScaleKind kind, int width, int height, int expectedWidth, int expectedHeight)
+		{
+			Bitmap bitmap = DevIL.LoadBitmapAndScale(MakePicture(), width, height, DevIL.ScaleFilter.Nearest, kind);
+			Assert.Equal(new Size(expectedWidth, expectedHeight), bitmap.Size);
+		}
 	}
 }
