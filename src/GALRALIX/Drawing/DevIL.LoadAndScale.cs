@@ -61,8 +61,8 @@ namespace GALRALIX.Drawing
 				m_errCode = ErrorCode.IluDllNotFound;
 				return false;
 			}
-			int imageWidth = Module1.ilGetInteger(Module1.IL_IMAGE_WIDTH);
-			int imageHeight = Module1.ilGetInteger(Module1.IL_IMAGE_HEIGHT);
+			int imageWidth = NativeIL.ilGetInteger(NativeIL.IL_IMAGE_WIDTH);
+			int imageHeight = NativeIL.ilGetInteger(NativeIL.IL_IMAGE_HEIGHT);
 			switch(kind)
 			{
 				case ScaleKind.WidthOnly:
@@ -87,31 +87,31 @@ namespace GALRALIX.Drawing
 		{
 			if(!m_initDone)
 			{
-				Module1.ilInit();
-				Module1.ilEnable(Module1.IL_ORIGIN_SET);
-				Module1.ilOriginFunc(Module1.IL_ORIGIN_UPPER_LEFT);
+				NativeIL.ilInit();
+				NativeIL.ilEnable(NativeIL.IL_ORIGIN_SET);
+				NativeIL.ilOriginFunc(NativeIL.IL_ORIGIN_UPPER_LEFT);
 				// ILU's finer filters cannot enlarge a palette image
-				Module1.ilEnable(Module1.IL_CONV_PAL);
+				NativeIL.ilEnable(NativeIL.IL_CONV_PAL);
 				m_initDone = true;
 			}
 			MemoryStream memory = new MemoryStream();
 			stream.CopyTo(memory);
 			byte[] lump = memory.ToArray();
 
-			m_imageID = Module1.ilGenImage();
-			Module1.ilBindImage(m_imageID);
+			m_imageID = NativeIL.ilGenImage();
+			NativeIL.ilBindImage(m_imageID);
 			Bitmap bitmap = null;
-			if(Module1.ilLoadL(Module1.IL_TYPE_UNKNOWN, lump, (uint)lump.Length) && Scale(width, height, filter, kind) &&
-				Module1.ilConvertImage(Module1.IL_BGRA, Module1.IL_UNSIGNED_BYTE))
+			if(NativeIL.ilLoadL(NativeIL.IL_TYPE_UNKNOWN, lump, (uint)lump.Length) && Scale(width, height, filter, kind) &&
+				NativeIL.ilConvertImage(NativeIL.IL_BGRA, NativeIL.IL_UNSIGNED_BYTE))
 			{
-				width = Module1.ilGetInteger(Module1.IL_IMAGE_WIDTH);
-				height = Module1.ilGetInteger(Module1.IL_IMAGE_HEIGHT);
+				width = NativeIL.ilGetInteger(NativeIL.IL_IMAGE_WIDTH);
+				height = NativeIL.ilGetInteger(NativeIL.IL_IMAGE_HEIGHT);
 				bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
 				BitmapData data = bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-				Module1.ilCopyPixels(0, 0, 0, (uint)width, (uint)height, 1, Module1.IL_BGRA, Module1.IL_UNSIGNED_BYTE, data.Scan0);
+				NativeIL.ilCopyPixels(0, 0, 0, (uint)width, (uint)height, 1, NativeIL.IL_BGRA, NativeIL.IL_UNSIGNED_BYTE, data.Scan0);
 				bitmap.UnlockBits(data);
 			}
-			Module1.ilDeleteImage(m_imageID);
+			NativeIL.ilDeleteImage(m_imageID);
 			return bitmap;
 		}
 	}

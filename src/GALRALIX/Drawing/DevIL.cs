@@ -100,7 +100,7 @@ namespace GALRALIX.Drawing
 			// native library queried.
 			if(m_errCode == ErrorCode.OK)
 			{
-				return (ErrorCode)Module1.ilGetError();
+				return (ErrorCode)NativeIL.ilGetError();
 			}
 			ErrorCode err = m_errCode;
 			// Clearing makes a stored code reported once, so the next call falls through to the

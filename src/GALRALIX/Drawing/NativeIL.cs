@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace GALRALIX.Drawing
 {
 	// Native calls into DevIL's IL library; under Mono, GALRALIX.dll.config maps the name
-	internal static class Module1
+	internal static class NativeIL
 	{
 		const string IL = "DevIL.dll";
 
