@@ -78,8 +78,8 @@ namespace GALRALIX.Drawing
 					width = imageWidth * height / imageHeight;
 					break;
 			}
-			((IluImageParameter)Marshal.GetDelegateForFunctionPointer(pfnIluImageParameter, typeof(IluImageParameter)))(ILU_FILTER, (uint)filter);
-			return ((IluScale)Marshal.GetDelegateForFunctionPointer(pfnIluScale, typeof(IluScale)))((uint)width, (uint)height, 1);
+			Marshal.GetDelegateForFunctionPointer<IluImageParameter>(pfnIluImageParameter)(ILU_FILTER, (uint)filter);
+			return Marshal.GetDelegateForFunctionPointer<IluScale>(pfnIluScale)((uint)width, (uint)height, 1);
 		}
 
 		// Create a Bitmap from a stream, scaled as kind says; null when DevIL fails
